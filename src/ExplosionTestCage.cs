@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ExplosionTestCage : MonoBehaviour{
+	public GameObject explPrefab;
+	
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// Every entry by a collider tagged Player spawns another explosion at this object's pose.
+		if(other.collider.tag == "Player")
+		{
+			GameObject newExpl = (GameObject)Instantiate(explPrefab, transform.position, transform.rotation);
+		}
+	}
+}
