@@ -47,7 +47,7 @@ public class Collection : MonoBehaviour
                 PlayerPrefs.SetFloat("PlayerHP", addHP);
             }
 
-            Health playerMoveController = (Health)GameObject.Find("MyPlayer").GetComponent("Health");
+            PlayerHealthScript playerMoveController = (PlayerHealthScript)GameObject.Find("MyPlayer").GetComponent("PlayerHealthScript");
             playerMoveController.health = playerMoveController.health + 5;
         }
 

@@ -1,0 +1,5 @@
+public enum SnapHorizon {
+	Left,
+	Right,
+	Center
+}

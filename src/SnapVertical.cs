@@ -1,0 +1,5 @@
+public enum SnapVertical {
+	Top,
+	Bottom,
+	Middle
+}
