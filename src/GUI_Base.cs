@@ -11,13 +11,13 @@ public class GUI_Base : MonoBehaviour{
 	
 	public virtual void show()
 	{
-		invisible = true;
+		visibility = true;
 		print ("show");
 	}
 	
 	public virtual void hide()
 	{
-		invisible = false;
+		visibility = false;
 	}
 	
 	/// <summary>
