@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		static GUISkin chosen;
 		static readonly GUISkin standard = new GUISkin();
-		public static Color color, backgroundColor;
+		public static Color color = Color.white, backgroundColor = Color.white;
 		public static bool changed;
 		internal static Vector2? click;
 		internal static string typed;
