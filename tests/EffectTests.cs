@@ -158,8 +158,7 @@ public class EffectTests : SceneTest
 	{
 		Mesh[] meshes = Quads.GetMeshes(4, 3);
 		Assert.Same(meshes, Quads.GetMeshes(3, 4));
-		Assert.NotSame(meshes, Quads.GetMeshes(4, 4));
-		meshes = Quads.GetMeshes(4, 4);
+		Assert.NotSame(meshes, meshes = Quads.GetMeshes(4, 4));
 		Object.DestroyImmediate(meshes[0]);
 		Assert.NotSame(meshes, meshes = Quads.GetMeshes(4, 4));
 		Quads.Cleanup();
