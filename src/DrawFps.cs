@@ -16,9 +16,9 @@ public class DrawFps : MonoBehaviour
 
     public virtual void Start()
     {
-        // Without a GUIText there is nowhere to draw the counter, so the script turns itself off
-        // when it is meant to show.
-        if ((!((UnityEngine.Object) this.guiText)) && this.show)
+        // Without a GUIText there is nowhere to draw the counter or clear it, so the script turns
+        // itself off.
+        if (!((UnityEngine.Object) this.guiText))
         {
             MonoBehaviour.print("Add This Script On Gui Text Game Object # Conntroller/FpsDrawer");
             this.enabled = false;

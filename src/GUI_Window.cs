@@ -8,14 +8,14 @@ public class GUI_Window : GUI_Base{
 	
 	public virtual void Awake()
 	{
-		Component[] temp = GetComponents(typeof(GUI_Window));
+		Object[] temp = FindObjectsOfType(typeof(GUI_Window));
 		int maxId = 0;
 		
 		foreach(GUI_Window c in temp)
 			maxId = Mathf.Max(maxId, c.windowId);
 		
-		// Ids are distinct only among windows on this GameObject. The first to wake gets 1 and the
-		// next gets 2.
+		// Ids are distinct among all windows in the scene. The first to wake gets 1 and the next
+		// gets 2.
 		windowId = maxId +1;
 	}
 	

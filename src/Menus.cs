@@ -7,6 +7,7 @@ public class Menus : MonoBehaviour
     public virtual void Main()
     {
         // Every rect is in fixed pixels inside a 400 by 300 area, regardless of screen size.
+        GUI.BeginGroup(new Rect((float) 0, (float) 0, (float) 400, (float) 300));
         GUI.Box(new Rect((float) 0, (float) 0, (float) 400, (float) 300), "all");
         GUI.Box(new Rect((float) 96, (float) 20, (float) 200, (float) 200), "nowww");
         GUI.Box(new Rect((float) 96, (float) 222, (float) 200, (float) 20), "TestMap");

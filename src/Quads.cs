@@ -74,6 +74,7 @@ public class Quads : MonoBehaviour
             // 320 by 240 gives 76800 quads, so 8 meshes, with the last holding 969. A width or
             // height of zero gives an empty array that later counts as cached.
             int meshCount = Mathf.CeilToInt((1.0f * instanceCount) / (1.0f * maxQuads));
+            Cleanup();
             meshes = new Mesh[meshCount];
             int meshIndex = 0;
             for (int triOffset = 0; triOffset < instanceCount; triOffset += maxQuads)

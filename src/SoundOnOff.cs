@@ -9,7 +9,7 @@ public class SoundOnOff : MonoBehaviour
         if (AudioListener.volume != 0 && GUI.Button (new Rect (10, 10, 60, 30), "Off"))
 						AudioListener.volume = 0;
 				else if (AudioListener.volume == 0 && GUI.Button (new Rect (10, 10, 60, 30), "On"))
-						AudioListener.volume = 100;
+						AudioListener.volume = 1;
     }
 
 }

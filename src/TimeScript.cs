@@ -5,8 +5,8 @@ public class TimeScript : MonoBehaviour
 {
 	public float gameTimeAllowed = 180f;
 	/// <summary>
-	/// Static, so it is shared by every instance and outlives scene loads; Update stops counting
-	/// while false.
+	/// Static, so it is shared by every instance; Awake sets it again in each scene, and Update
+	/// stops counting while false.
 	/// </summary>
 	[System.NonSerialized]
 	public static bool gameRunning = true;
@@ -23,6 +23,7 @@ public class TimeScript : MonoBehaviour
 		// Sized from the screen once at startup, so later resizes don't move it.
 		gameMessageDisplay = new Rect (Screen.width/86, Screen.height/39, Screen.width - 20, Screen.height/10);
 		gameTimeRemaining = gameTimeAllowed;
+		gameRunning = true;
 	}
 
 	public void OnGUI()
@@ -31,8 +32,8 @@ public class TimeScript : MonoBehaviour
 		GUI.backgroundColor = Color.black;
 		string timeString = string.Empty;
 		if (timedOut) {
-			time.text = ": " + gameMessageLabel;
 						gameMessageLabel = "Time's up!!";
+			time.text = ": " + gameMessageLabel;
 						Application.LoadLevel("DeadScene");
 				} else {
 						// The int casts drop fractions, so 125.7 seconds shows 02:05.
@@ -54,7 +55,7 @@ public class TimeScript : MonoBehaviour
 		gameTimeRemaining -= Time.deltaTime;
 		if (gameTimeRemaining <= 0){
 			timedOut = true;
-						gameRunning = true;
+						gameRunning = false;
 		}
 
 	}

@@ -74,6 +74,7 @@ public class Triangles : MonoBehaviour
             // 320 by 240 gives 76800 triangles, so 4 meshes, with the last holding 11802. A size
             // of zero gives an empty array that later counts as cached.
             int meshCount = Mathf.CeilToInt((1.0f * instanceCount) / (1.0f * maxTris));
+            Cleanup();
             meshes = new Mesh[meshCount];
             int meshIndex = 0;
             for (int triOffset = 0; triOffset < instanceCount; triOffset += maxTris)

@@ -41,9 +41,11 @@ public class GuiTests : SceneTest
 		GUI_Image image = Add<GUI_Image>();
 		image.content = new Texture { name = "logo" };
 		image.snapVertical = SnapVertical.Bottom;
+		image.alpha = 0.5f;
 		Host.Step();
 		Assert.Contains(("Box", new Rect(700, 0, 100, 50), "Panel"), Host.Drawn);
 		Assert.Contains(("DrawTexture", new Rect(0, 550, 100, 50), "logo"), Host.Drawn);
+		Assert.Equal(0.5f, GUI.color.a);
 	}
 
 	[Fact]

@@ -149,9 +149,9 @@ public class HudTests : SceneTest
 	[Fact]
 	public void TimeScriptHoldsWhileTheGameIsNotRunning()
 	{
-		TimeScript.gameRunning = false;
 		TimeScript timer = Add<TimeScript>();
 		timer.time = timer.gameObject.AddComponent<GUIText>();
+		TimeScript.gameRunning = false;
 		Host.Step(1f, 5);
 		Assert.Equal("Time left: 03:00", timer.time.text);
 	}

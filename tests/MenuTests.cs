@@ -58,6 +58,7 @@ public class MenuTests : SceneTest
 	{
 		Add<Menus>().Main();
 		Assert.Equal(new[] { "all", "nowww", "TestMap", "start level", "go back" }, Host.Drawn.ConvertAll(d => d.text));
+		Assert.Empty(Host.Log);
 	}
 
 	[Fact]
@@ -69,7 +70,7 @@ public class MenuTests : SceneTest
 		Assert.Equal(0, AudioListener.volume);
 		Host.Step();
 		Click("On");
-		Assert.Equal(100, AudioListener.volume);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]

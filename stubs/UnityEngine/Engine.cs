@@ -79,6 +79,8 @@ namespace UnityEngine
 			Console.WriteLine(message);
 			Host.Log.Add(message?.ToString());
 		}
+
+		public static void LogError(object message) => Log(message);
 	}
 
 	public class AudioClip : Object { }

@@ -2,6 +2,7 @@
 // rendered; each control is recorded in Host.Drawn, and the click or text that the host queued is
 // taken by the control under it.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -31,6 +32,7 @@ namespace UnityEngine
 		internal static string typed;
 		internal static int focus = -1, control;
 		internal static Vector2 origin, cursor;
+		static readonly Stack<Vector2> groups = new Stack<Vector2>();
 
 		// Setting null gives the default skin back.
 		public static GUISkin skin
@@ -57,7 +59,7 @@ namespace UnityEngine
 
 		public static void Label(Rect position, GUIContent content) => Draw("Label", position, content.text, false);
 
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) =>
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect = 0) =>
 			Draw("DrawTexture", position, image ? image.name : null, false);
 
 		public static bool Button(Rect position, GUIContent content) => Draw("Button", position, content.text) != null;
@@ -112,6 +114,7 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, GUIContent text)
 		{
 			Draw("Window", clientRect, text.text, false);
+			groups.Push(origin);
 			origin = new Vector2(clientRect.x, clientRect.y);
 			cursor = new Vector2(10, 20);
 			func(id);
@@ -119,9 +122,19 @@ namespace UnityEngine
 			return clientRect;
 		}
 
+		public static void BeginGroup(Rect position)
+		{
+			groups.Push(origin);
+			origin = new Vector2(origin.x + position.x, origin.y + position.y);
+		}
+
+		// As in the engine, ending a group that was never begun is an error.
 		public static void EndGroup()
 		{
-			origin = new Vector2(0, 0);
+			if (groups.Count == 0)
+				Debug.LogError("GUI Error: You are popping more GUIClips than you are pushing.");
+			else
+				origin = groups.Pop();
 		}
 	}
 

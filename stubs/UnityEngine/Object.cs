@@ -37,6 +37,9 @@ namespace UnityEngine
 			return part ? copy.GetComponent(part.GetType()) : copy;
 		}
 
+		public static Object[] FindObjectsOfType(Type type) =>
+			Host.scene.Where(g => g.live).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+
 		public static void Destroy(Object obj) => DestroyImmediate(obj);
 
 		public static void Destroy(Object obj, float t) => Host.After(null, t, () => DestroyImmediate(obj), null);
@@ -173,8 +176,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
-
-		public Component[] GetComponents(Type type) => gameObject.GetComponents(type);
 
 		// Field values are copied, as Instantiate copies a prefab's components.
 		internal Component Copy()
