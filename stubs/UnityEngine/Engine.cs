@@ -212,9 +212,3 @@ namespace UnityEngine
 		public RequireComponent(Type type) => this.type = type;
 	}
 }
-
-// Collection.cs names UnityScript's runtime and uses nothing of it; the namespace needs a type to exist.
-namespace UnityScript.Lang
-{
-	class UnityRuntime { }
-}
