@@ -22,7 +22,7 @@ move.joystickRight = new GameObject("JoystickRight");
 
 GameObject topCamera = new GameObject("Main Camera") { tag = "MainCamera" };
 Camera cam1 = topCamera.AddComponent<Camera>();
-topCamera.AddComponent<Cameraorbit>().target = player.transform;
+topCamera.AddComponent<CameraOrbit>().target = player.transform;
 Camera cam2 = new GameObject("Back Camera").AddComponent<Camera>();
 PauseMenu pause = new GameObject("GameObject1").AddComponent<PauseMenu>();
 pause.cam1 = cam1;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Cameraorbit : MonoBehaviour {
+public class CameraOrbit : MonoBehaviour {
 	
 	public Transform target;
 	public float damping = 6.0f;

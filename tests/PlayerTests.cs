@@ -88,9 +88,9 @@ public class PlayerTests : SceneTest
 	}
 
 	[Fact]
-	public void CameraorbitTurnsTowardItsTargetAndSitsAboveIt()
+	public void CameraOrbitTurnsTowardItsTargetAndSitsAboveIt()
 	{
-		Cameraorbit orbit = Add<Cameraorbit>("Main Camera");
+		CameraOrbit orbit = Add<CameraOrbit>("Main Camera");
 		Rigidbody body = orbit.gameObject.AddComponent<Rigidbody>();
 		orbit.transform.position = new Vector3(0, 0, -10);
 		orbit.target = new GameObject("MyPlayer").transform;
@@ -102,9 +102,9 @@ public class PlayerTests : SceneTest
 	}
 
 	[Fact]
-	public void CameraorbitWithoutSmoothLooksStraightAtTheTarget()
+	public void CameraOrbitWithoutSmoothLooksStraightAtTheTarget()
 	{
-		Cameraorbit orbit = Add<Cameraorbit>();
+		CameraOrbit orbit = Add<CameraOrbit>();
 		orbit.smooth = false;
 		orbit.transform.position = new Vector3(0, 0, -10);
 		orbit.target = new GameObject("MyPlayer").transform;
@@ -114,9 +114,9 @@ public class PlayerTests : SceneTest
 	}
 
 	[Fact]
-	public void CameraorbitWithoutATargetStaysPut()
+	public void CameraOrbitWithoutATargetStaysPut()
 	{
-		Cameraorbit orbit = Add<Cameraorbit>();
+		CameraOrbit orbit = Add<CameraOrbit>();
 		orbit.transform.position = new Vector3(1, 2, 3);
 		Host.Step();
 		Assert.Equal("(1.0, 2.0, 3.0)", orbit.transform.position.ToString());
