@@ -18,9 +18,9 @@ public class DrawFps : MonoBehaviour
     {
         // Without a GUIText there is nowhere to draw the counter or clear it, so the script turns
         // itself off.
-        if (!((UnityEngine.Object) this.guiText))
+        if (!this.guiText)
         {
-            MonoBehaviour.print("Add This Script On Gui Text Game Object # Conntroller/FpsDrawer");
+            print("Add This Script On Gui Text Game Object # Conntroller/FpsDrawer");
             this.enabled = false;
         }
         else

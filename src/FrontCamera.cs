@@ -19,7 +19,7 @@ public class FrontCamera : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        if (GUI.Button(new Rect((float) (Screen.width / 8), (float) (Screen.height / 5), (float) (Screen.width / 13), (float) (Screen.height / 15)), this.gameView1))
+        if (GUI.Button(new Rect(Screen.width / 8, Screen.height / 5, Screen.width / 13, Screen.height / 15), this.gameView1))
         {
             // An exact match on 60 zooms to 40. Any other field of view returns to 60. The two
             // opposite 5 degree yaws cancel over two clicks.

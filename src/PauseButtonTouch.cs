@@ -16,7 +16,7 @@ public class PauseButtonTouch : MonoBehaviour
     public virtual void Start()
     {
         // On an 800 by 600 screen this gives (300, 200, 400, 240).
-        this.windowRect = new Rect((float) ((Screen.width / 2) - 100), (float) ((Screen.height / 2) - 100), (float) 400, (float) 240);
+        this.windowRect = new Rect((Screen.width / 2) - 100, (Screen.height / 2) - 100, 400, 240);
     }
 
     /// <summary>
@@ -72,29 +72,29 @@ public class PauseButtonTouch : MonoBehaviour
         if (this.paused)
         {
             Time.timeScale = 0f;
-            this.windowRect = GUI.Window(0, this.windowRect, new GUI.WindowFunction(this.windowFunc), "Pause Menu");
+            this.windowRect = GUI.Window(0, this.windowRect, this.windowFunc, "Pause Menu");
         }
     }
 
     public virtual void windowFunc(int id)
     {
-        if (GUILayout.Button("Resume", new GUILayoutOption[] {GUILayout.Width((float) 380), GUILayout.Height((float) 50)}))
+        if (GUILayout.Button("Resume", GUILayout.Width(380), GUILayout.Height(50)))
         {
             this.paused = false;
         }
 
-        if (GUILayout.Button("Reload", new GUILayoutOption[] {GUILayout.Width((float) 380), GUILayout.Height((float) 50)}))
+        if (GUILayout.Button("Reload", GUILayout.Width(380), GUILayout.Height(50)))
         {
             // Reload always loads Level1 by name, whichever scene is open.
             Application.LoadLevel("Level1");
         }
 
-        if (GUILayout.Button("Options", new GUILayoutOption[] {GUILayout.Width((float) 380), GUILayout.Height((float) 50)}))
+        if (GUILayout.Button("Options", GUILayout.Width(380), GUILayout.Height(50)))
         {
             Application.LoadLevel("Levels");
         }
 
-        if (GUILayout.Button("Quit", new GUILayoutOption[] {GUILayout.Width((float) 380), GUILayout.Height((float) 50)}))
+        if (GUILayout.Button("Quit", GUILayout.Width(380), GUILayout.Height(50)))
         {
             Application.Quit();
         }

@@ -30,7 +30,7 @@ public class PauseMenu : MonoBehaviour
         this.cam1.enabled = true;
         this.cam2.enabled = false;
         // On a 1024 by 768 screen this gives (212, 234, 570, 280).
-        this.windowRect = new Rect((float) ((Screen.width / 2) - 300), (float) ((Screen.height / 2) - 150), (float) 570, (float) 280);
+        this.windowRect = new Rect((Screen.width / 2) - 300, (Screen.height / 2) - 150, 570, 280);
     }
 
     /// <summary>
@@ -70,7 +70,7 @@ public class PauseMenu : MonoBehaviour
         GUI.skin.font = this.textfont1;
         // While waited is false the pause button is not drawn at all. This stops OnGUI's repeated
         // calls in one frame from toggling twice.
-        if (this.waited && GUI.Button(new Rect((float) (Screen.width / 40), (float) (Screen.height / 28), (float) (Screen.width / 15), (float) (Screen.height / 15)), "Pause"))
+        if (this.waited && GUI.Button(new Rect(Screen.width / 40, Screen.height / 28, Screen.width / 15, Screen.height / 15), "Pause"))
         {
             AudioSource.PlayClipAtPoint(this.ClickSound, this.transform.position);
             if (this.paused)
@@ -89,7 +89,7 @@ public class PauseMenu : MonoBehaviour
         // View and zoom buttons are only available while not paused.
         if (!this.paused)
         {
-            if (GUI.Button(new Rect((float) (Screen.width / 10), (float) (Screen.height / 28), (float) (Screen.width / 15), (float) (Screen.height / 15)), this.gameView))
+            if (GUI.Button(new Rect(Screen.width / 10, Screen.height / 28, Screen.width / 15, Screen.height / 15), this.gameView))
             {
                 PlayerMoveController moveController;
                 PauseMenu otherMenu;
@@ -134,7 +134,7 @@ public class PauseMenu : MonoBehaviour
                 this.cam2.enabled = !this.cam2.enabled;
             }
 
-            if (this.waited1 && GUI.Button(new Rect((float) (Screen.width / 5.8f), (float) (Screen.height / 28), (float) (Screen.width / 15), (float) (Screen.height / 15)), this.gameView1))
+            if (this.waited1 && GUI.Button(new Rect(Screen.width / 5.8f, Screen.height / 28, Screen.width / 15, Screen.height / 15), this.gameView1))
             {
                 // The label names the next action. At 60 it zooms to 40 and offers "Zoom Out". The
                 // opposite 5 degree yaws cancel over two clicks.
@@ -159,27 +159,27 @@ public class PauseMenu : MonoBehaviour
         if (this.paused)
         {
             Time.timeScale = 0f;
-            this.windowRect = GUI.Window(0, this.windowRect, new GUI.WindowFunction(this.windowFunc), "Pause Menu");
+            this.windowRect = GUI.Window(0, this.windowRect, this.windowFunc, "Pause Menu");
         }
     }
 
     public virtual void windowFunc(int id)
     {
         GUI.skin.font = this.textfont;
-        if (GUILayout.Button("Resume", new GUILayoutOption[] {GUILayout.Width((float) 550), GUILayout.Height((float) 80)}))
+        if (GUILayout.Button("Resume", GUILayout.Width(550), GUILayout.Height(80)))
         {
             this.paused = false;
             AudioSource.PlayClipAtPoint(this.ClickSound, this.transform.position);
         }
 
-        if (GUILayout.Button("Reload", new GUILayoutOption[] {GUILayout.Width((float) 550), GUILayout.Height((float) 80)}))
+        if (GUILayout.Button("Reload", GUILayout.Width(550), GUILayout.Height(80)))
         {
             AudioSource.PlayClipAtPoint(this.ClickSound, this.transform.position);
             // Reloads the current scene by its index.
             Application.LoadLevel(Application.loadedLevel);
         }
 
-        if (GUILayout.Button("MainMenu", new GUILayoutOption[] {GUILayout.Width((float) 550), GUILayout.Height((float) 80)}))
+        if (GUILayout.Button("MainMenu", GUILayout.Width(550), GUILayout.Height(80)))
         {
             AudioSource.PlayClipAtPoint(this.ClickSound, this.transform.position);
             Application.LoadLevel("MainMenuScene");

@@ -14,14 +14,14 @@ public class Puasse : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.Box(new Rect((float) 10, (float) 10, (float) 100, (float) 90), "Loader Menu");
-        if (GUI.Button(new Rect((float) 20, (float) 40, (float) 80, (float) 20), "Level 1"))
+        GUI.Box(new Rect(10, 10, 100, 90), "Loader Menu");
+        if (GUI.Button(new Rect(20, 40, 80, 20), "Level 1"))
         {
             // Scenes load by build index, so build settings order decides what each button opens.
             Application.LoadLevel(1);
         }
 
-        if (GUI.Button(new Rect((float) 20, (float) 70, (float) 80, (float) 20), "Level 2"))
+        if (GUI.Button(new Rect(20, 70, 80, 20), "Level 2"))
         {
             Application.LoadLevel(2);
         }
