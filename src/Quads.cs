@@ -13,10 +13,6 @@ public class Quads : MonoBehaviour
     [NonSerialized]
     public static int currentQuads;
 
-    static Quads()
-    {
-    }
-
     public static bool HasMeshes()
     {
         // Unity's null check also treats destroyed meshes as null, so a destroyed entry forces a
@@ -77,10 +73,10 @@ public class Quads : MonoBehaviour
             Cleanup();
             meshes = new Mesh[meshCount];
             int meshIndex = 0;
-            for (int triOffset = 0; triOffset < instanceCount; triOffset += maxQuads)
+            for (int quadOffset = 0; quadOffset < instanceCount; quadOffset += maxQuads)
             {
-                int quadsPerMesh = Mathf.FloorToInt((float) Mathf.Clamp(instanceCount - triOffset, 0, maxQuads));
-                meshes[meshIndex] = GetMesh(quadsPerMesh, triOffset, totalWidth, totalHeight);
+                int quadsPerMesh = Mathf.FloorToInt(Mathf.Clamp(instanceCount - quadOffset, 0, maxQuads));
+                meshes[meshIndex] = GetMesh(quadsPerMesh, quadOffset, totalWidth, totalHeight);
                 meshIndex++;
             }
 
@@ -88,27 +84,23 @@ public class Quads : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// triOffset counts quads here, not triangles.
-    /// </summary>
-    public static Mesh GetMesh(int triCount, int triOffset, int totalWidth, int totalHeight)
+    public static Mesh GetMesh(int quadCount, int quadOffset, int totalWidth, int totalHeight)
     {
         Mesh m = new Mesh();
         m.hideFlags = HideFlags.DontSave;
-        Vector3[] v = new Vector3[(triCount * 4)];
-        Vector2[] uv = new Vector2[(triCount * 4)];
-        Vector2[] uv1 = new Vector2[(triCount * 4)];
-        int[] triangles = new int[(triCount * 6)];
-        int i = 0;
-        for (; i < triCount; i++)
+        Vector3[] v = new Vector3[quadCount * 4];
+        Vector2[] uv = new Vector2[quadCount * 4];
+        Vector2[] uv2 = new Vector2[quadCount * 4];
+        int[] triangles = new int[quadCount * 6];
+        for (int i = 0; i < quadCount; i++)
         {
             int i4 = i * 4;
             int i6 = i * 6;
-            int index = triOffset + i;
+            int index = quadOffset + i;
             // With width 4 and height 3, index 5 gives x 0.25 and y 0.333. That maps to position
             // (-0.5, -0.333) in the -1 to 1 range.
-            float x = ((int) Mathf.Floor((float) (index % totalWidth))) / ((float) totalWidth);
-            float y = ((int) Mathf.Floor((float) (index / totalWidth))) / ((float) totalHeight);
+            float x = Mathf.Floor(index % totalWidth) / totalWidth;
+            float y = Mathf.Floor(index / totalWidth) / totalHeight;
             Vector3 tpos = new Vector3((x * 2) - 1, (y * 2) - 1, 1);
             // All four vertices share one position. Only uv tells the corners apart, and uv2
             // carries the cell coordinate.
@@ -120,10 +112,10 @@ public class Quads : MonoBehaviour
             uv[i4 + 1] = new Vector2(1, 0);
             uv[i4 + 2] = new Vector2(0, 1);
             uv[i4 + 3] = new Vector2(1, 1);
-            uv1[i4 + 0] = new Vector2(x, y);
-            uv1[i4 + 1] = new Vector2(x, y);
-            uv1[i4 + 2] = new Vector2(x, y);
-            uv1[i4 + 3] = new Vector2(x, y);
+            uv2[i4 + 0] = new Vector2(x, y);
+            uv2[i4 + 1] = new Vector2(x, y);
+            uv2[i4 + 2] = new Vector2(x, y);
+            uv2[i4 + 3] = new Vector2(x, y);
             // Two triangles per quad, (0,1,2) and (1,2,3), using this quad's four vertices.
             triangles[i6 + 0] = i4 + 0;
             triangles[i6 + 1] = i4 + 1;
@@ -136,7 +128,7 @@ public class Quads : MonoBehaviour
         m.vertices = v;
         m.triangles = triangles;
         m.uv = uv;
-        m.uv2 = uv1;
+        m.uv2 = uv2;
         return m;
     }
 }

@@ -13,10 +13,6 @@ public class Triangles : MonoBehaviour
     [NonSerialized]
     public static int currentTris;
 
-    static Triangles()
-    {
-    }
-
     public static bool HasMeshes()
     {
         // Unity's null check also treats destroyed meshes as null, so a destroyed entry forces a
@@ -79,7 +75,7 @@ public class Triangles : MonoBehaviour
             int meshIndex = 0;
             for (int triOffset = 0; triOffset < instanceCount; triOffset += maxTris)
             {
-                int trisPerMesh = Mathf.FloorToInt((float) Mathf.Clamp(instanceCount - triOffset, 0, maxTris));
+                int trisPerMesh = Mathf.FloorToInt(Mathf.Clamp(instanceCount - triOffset, 0, maxTris));
                 meshes[meshIndex] = GetMesh(trisPerMesh, triOffset, totalWidth, totalHeight);
                 meshIndex++;
             }
@@ -92,19 +88,18 @@ public class Triangles : MonoBehaviour
     {
         Mesh m = new Mesh();
         m.hideFlags = HideFlags.DontSave;
-        Vector3[] v = new Vector3[(triCount * 3)];
-        Vector2[] uv = new Vector2[(triCount * 3)];
-        Vector2[] uv1 = new Vector2[(triCount * 3)];
-        int[] triangles = new int[(triCount * 3)];
-        int i = 0;
-        for (; i < triCount; i++)
+        Vector3[] v = new Vector3[triCount * 3];
+        Vector2[] uv = new Vector2[triCount * 3];
+        Vector2[] uv2 = new Vector2[triCount * 3];
+        int[] triangles = new int[triCount * 3];
+        for (int i = 0; i < triCount; i++)
         {
             int i3 = i * 3;
             int index = triOffset + i;
-            float x = ((int) Mathf.Floor((float) (index % totalWidth))) / ((float) totalWidth);
+            float x = Mathf.Floor(index % totalWidth) / totalWidth;
             // With width 4 and height 3, index 5 gives x 0.25 and y 0.333, placed at (-0.5,
             // -0.333).
-            float y = ((int) Mathf.Floor((float) (index / totalWidth))) / ((float) totalHeight);
+            float y = Mathf.Floor(index / totalWidth) / totalHeight;
             Vector3 tpos = new Vector3((x * 2) - 1, (y * 2) - 1, 1);
             // All three vertices share one position. The corners differ only by uv (0,0), (1,0)
             // and (0,1), and uv2 carries the cell coordinate.
@@ -114,9 +109,9 @@ public class Triangles : MonoBehaviour
             uv[i3 + 0] = new Vector2(0, 0);
             uv[i3 + 1] = new Vector2(1, 0);
             uv[i3 + 2] = new Vector2(0, 1);
-            uv1[i3 + 0] = new Vector2(x, y);
-            uv1[i3 + 1] = new Vector2(x, y);
-            uv1[i3 + 2] = new Vector2(x, y);
+            uv2[i3 + 0] = new Vector2(x, y);
+            uv2[i3 + 1] = new Vector2(x, y);
+            uv2[i3 + 2] = new Vector2(x, y);
             triangles[i3 + 0] = i3 + 0;
             triangles[i3 + 1] = i3 + 1;
             triangles[i3 + 2] = i3 + 2;
@@ -125,7 +120,7 @@ public class Triangles : MonoBehaviour
         m.vertices = v;
         m.triangles = triangles;
         m.uv = uv;
-        m.uv2 = uv1;
+        m.uv2 = uv2;
         return m;
     }
 }
