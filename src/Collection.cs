@@ -21,8 +21,7 @@ public class Collection : MonoBehaviour
 
     public virtual void Start()
     {
-        string value = Application.loadedLevelName;
-        int currentLevel = int.Parse(value.Remove(0, 5));
+        int currentLevel = int.Parse(Application.loadedLevelName.Remove(0, 5));
         PlayerPrefs.SetInt("CurrentLevel", currentLevel);
     }
 
@@ -53,8 +52,7 @@ public class Collection : MonoBehaviour
         {
             int clearedlevel = PlayerPrefs.GetInt("LevelCleared");
             PlayerPrefs.SetInt("LevelCleared", clearedlevel + 1);
-            string value = Application.loadedLevelName;
-            int toStartLevel = int.Parse(value.Remove(0, 5));
+            int toStartLevel = int.Parse(Application.loadedLevelName.Remove(0, 5));
             PlayerPrefs.SetInt("CurrentLevel", toStartLevel + 1);
             Debug.Log("tostartlevel" + clearedlevel);
             Debug.Log("sdasdas" + toStartLevel);

@@ -44,7 +44,6 @@ public class DrawFps : MonoBehaviour
                 this.timeleft = this.updateInterval;
                 this.accum = 0f;
                 this.frames = 0;
-                return;
             }
         }
         else

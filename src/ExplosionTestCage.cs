@@ -9,7 +9,7 @@ public class ExplosionTestCage : MonoBehaviour{
 		// Every entry by a collider tagged Player spawns another explosion at this object's pose.
 		if(other.collider.tag == "Player")
 		{
-			GameObject newExpl = (GameObject)Instantiate(explPrefab, transform.position, transform.rotation);
+			Instantiate(explPrefab, transform.position, transform.rotation);
 		}
 	}
 }

@@ -28,14 +28,12 @@ public class FrontCamera : MonoBehaviour
                 this.gameView1 = "Normal View";
                 Camera.main.fieldOfView = 40f;
                 Camera.main.transform.Rotate(0f, -5f, 0f);
-                return;
             }
             else
             {
                 this.gameView1 = "Front View";
                 Camera.main.fieldOfView = 60f;
                 Camera.main.transform.Rotate(0f, 5f, 0f);
-                return;
             }
         }
     }

@@ -26,8 +26,7 @@ public class GUI_Base : MonoBehaviour{
 	/// </summary>
 	public virtual Rect getRect()
 	{
-		Rect finalRect;
-		finalRect = default(Rect);
+		Rect finalRect = default(Rect);
 	
 		int  h = Screen.height;
 		int  w = Screen.width;

@@ -8,10 +8,10 @@ public class GUI_Window : GUI_Base{
 	
 	public virtual void Awake()
 	{
-		Object[] temp = FindObjectsOfType(typeof(GUI_Window));
+		Object[] windows = FindObjectsOfType(typeof(GUI_Window));
 		int maxId = 0;
 		
-		foreach(GUI_Window c in temp)
+		foreach(GUI_Window c in windows)
 			maxId = Mathf.Max(maxId, c.windowId);
 		
 		// Ids are distinct among all windows in the scene. The first to wake gets 1 and the next

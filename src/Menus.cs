@@ -17,11 +17,9 @@ public class Menus : MonoBehaviour
 
         if (GUI.Button(new Rect(205, 250, 180, 40), "go back"))
         {
-            Component mainMenuScript;
-            Component mapMenuScript;
             // Looking up a component by its name string yields null if none is attached.
-            mainMenuScript = this.GetComponent("MainMenuScript");
-            mapMenuScript = this.GetComponent("MapMenuScript");
+            Component mainMenuScript = this.GetComponent("MainMenuScript");
+            Component mapMenuScript = this.GetComponent("MapMenuScript");
         }
 
         GUI.EndGroup();

@@ -31,8 +31,7 @@ public class PauseButtonTouch : MonoBehaviour
     {
         if (Input.touchCount > 0)
         {
-            Touch touch;
-            touch = Input.touches[0];
+            Touch touch = Input.touches[0];
             // Only the first touch counts, and only when it begins. waited blocks repeat toggles
             // for 0.3 s.
             if ((touch.phase == TouchPhase.Began) && this.waited)

@@ -55,8 +55,7 @@ public class PauseMenu : MonoBehaviour
         if (this.paused)
         {
             Time.timeScale = 0f;
-            TimeScript timeScript;
-            timeScript = (TimeScript) GameObject.Find("MyPlayer").GetComponent("TimeScript");
+            TimeScript timeScript = (TimeScript) GameObject.Find("MyPlayer").GetComponent("TimeScript");
         }
         else
         {
@@ -91,22 +90,18 @@ public class PauseMenu : MonoBehaviour
         {
             if (GUI.Button(new Rect(Screen.width / 10, Screen.height / 28, Screen.width / 15, Screen.height / 15), this.gameView))
             {
-                PlayerMoveController moveController;
-                PauseMenu otherMenu;
-                moveController = (PlayerMoveController) GameObject.Find("MyPlayer").GetComponent("PlayerMoveController");
+                PlayerMoveController moveController = (PlayerMoveController) GameObject.Find("MyPlayer").GetComponent("PlayerMoveController");
                 // Toggling the move controller also slides its two joysticks 100 units. Enabling
                 // moves them inward and disabling moves them back out, so the positions are
                 // restored after two clicks.
                 moveController.enabled = !moveController.enabled;
                 if (moveController.enabled)
                 {
-                    float leftX = moveController.joystickLeft.transform.position.x + 100;
                     Vector3 leftPosition = moveController.joystickLeft.transform.position;
-                    leftPosition.x = leftX;
+                    leftPosition.x += 100;
                     moveController.joystickLeft.transform.position = leftPosition;
-                    float rightX = moveController.joystickRight.transform.position.x - 100;
                     Vector3 rightPosition = moveController.joystickRight.transform.position;
-                    rightPosition.x = rightX;
+                    rightPosition.x -= 100;
                     moveController.joystickRight.transform.position = rightPosition;
                     this.gameView = "Top";
                     // The zoom button is shown only in the view where the controller is enabled.
@@ -116,19 +111,17 @@ public class PauseMenu : MonoBehaviour
                 {
                     this.gameView = "Back";
                     this.waited1 = false;
-                    float leftX = moveController.joystickLeft.transform.position.x - 100;
                     Vector3 leftPosition = moveController.joystickLeft.transform.position;
-                    leftPosition.x = leftX;
+                    leftPosition.x -= 100;
                     moveController.joystickLeft.transform.position = leftPosition;
-                    float rightX = moveController.joystickRight.transform.position.x + 100;
                     Vector3 rightPosition = moveController.joystickRight.transform.position;
-                    rightPosition.x = rightX;
+                    rightPosition.x += 100;
                     moveController.joystickRight.transform.position = rightPosition;
                 }
 
                 // Flips waited on the PauseMenu of the object named GameObject1, which hides or
                 // shows that menu's pause button.
-                otherMenu = (PauseMenu) GameObject.Find("GameObject1").GetComponent("PauseMenu");
+                PauseMenu otherMenu = (PauseMenu) GameObject.Find("GameObject1").GetComponent("PauseMenu");
                 otherMenu.waited = !otherMenu.waited;
                 this.cam1.enabled = !this.cam1.enabled;
                 this.cam2.enabled = !this.cam2.enabled;
